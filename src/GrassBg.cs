@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class GrassBg : MonoBehaviour {
+
+    public int moveFactor = 4;
+
+    void Update () {
+        Vector3 vec = transform.position;
+        Vector3 wigoPos = WigoController.wigo.transform.position;
+        // Divides the player position by moveFactor for parallax; moveFactor must not be 0 since
+        // integer division would throw.
+        vec.x = wigoPos.x / moveFactor;
+        vec.y = WigoController.wigo.transform.position.y / moveFactor;
+        transform.position = vec;
+    }
+}
