@@ -87,4 +87,56 @@ public class Utils : MonoBehaviour {
 			gt.pixelInset = new Rect(gt.pixelInset.x, gt.pixelInset.y, w, h);
 		}
 	}
+
+	/// <summary>
+	/// Centres the menu's background and stands its buttons in a column inside it, a fifth of its
+	/// height apart from the top, each label at its button's centre.
+	/// </summary>
+	public static void PlaceMenuColumn(GUITexture _bg, GUITexture[] _buttons, GUIText[] _labels) {
+		float hh = _bg.pixelInset.height;
+		float ww = _bg.pixelInset.width;
+		float yo = Screen.height/2 - hh/2;
+		_bg.pixelInset = new Rect(Screen.width/2 - ww/2, yo, ww, hh);
+		for(int i = 0; i < _buttons.Length; i++) {
+			float kk = _buttons[i].pixelInset.height;
+			ww = _buttons[i].pixelInset.width;
+			float xx = Screen.width/2 - ww/2;
+			float yy = yo + hh - hh*(i+1)/5 - kk/2;
+			_buttons[i].pixelInset = new Rect(xx, yy, ww, kk);
+			_labels[i].pixelOffset = new Vector2(xx + ww/2, yy + kk/2);
+		}
+	}
+
+	/// <summary>
+	/// A press highlights the button under it; the index of the button that a touch is released
+	/// over, or -1. Every button takes _curCol back on a release.
+	/// </summary>
+	public static int ReleasedButton(GUITexture[] _buttons, Color _curCol) {
+		int released = -1;
+		foreach(Touch t in Input.touches) {
+			for(int j = 0; j < _buttons.Length; j++) {
+				if(t.phase == TouchPhase.Began && _buttons[j].HitTest(t.position)) _buttons[j].color = Color.white;
+				if(t.phase != TouchPhase.Ended && t.phase != TouchPhase.Canceled) continue;
+				_buttons[j].color = _curCol;
+				if(_buttons[j].HitTest(t.position)) released = j;
+			}
+		}
+		return released;
+	}
+
+	/// <summary>
+	/// True when a touch ends that began since _pressed was last cleared, so a touch already down
+	/// when a box opens does not close it.
+	/// </summary>
+	public static bool Tapped(ref bool _pressed) {
+		bool tapped = false;
+		foreach(Touch t in Input.touches) {
+			if(t.phase == TouchPhase.Began) _pressed = true;
+			if((t.phase == TouchPhase.Ended || t.phase == TouchPhase.Canceled) && _pressed) {
+				_pressed = false;
+				tapped = true;
+			}
+		}
+		return tapped;
+	}
 }
