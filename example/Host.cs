@@ -26,8 +26,9 @@ public class Host
 			{
 				Console.Write(host.Run(line));
 			}
-			catch(ArgumentException e)
+			catch(Exception e)
 			{
+				// A mistyped command is told, and the game goes on.
 				Console.WriteLine(e.Message);
 			}
 		}
