@@ -48,18 +48,17 @@ public class NextLvl : MonoBehaviour {
     {
         int level = WigoGame.puzLvl + 1;
         WigoGame.backed = false;
+        WigoGame.writeTextsXml();
         SoundEffects.Instance.PlayLader1();
 
         // After the last room comes the closing scene, and the saved room stays 11.
         if (level > 11)
         {
-            WigoGame.writeTextsXml();
             Application.LoadLevel("outTower");
             return;
         }
 
         WigoGame.setLvl(level);
-        WigoGame.writeTextsXml();
 
         // Scene names are zero-padded to two digits, as TitleScreen.loadGame builds them.
         string lvl = "lvl";
