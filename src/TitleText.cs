@@ -41,14 +41,14 @@ public class TitleText : MonoBehaviour {
 	}
 
 	void fadeEffect() {
-		if(timePassed <= timeShow/2) {
+		if(timePassed <= timeShow/2f) {
 			ftime = timePassed;
 		} else {
 			ftime -= Time.deltaTime;
 		}
-	    // Alpha rises to 1 at half of timeShow, then falls by the same rate. timeShow/2 is integer
-	    // division; with timeShow 4 and timePassed 1, alpha is 1*255/2/255 = 0.5.
-	    float newAlpha = ftime * 255 / (timeShow/2);
+	    // Alpha rises to 1 at half of timeShow, then falls by the same rate to 0 at timeShow;
+	    // with timeShow 4 and timePassed 1, alpha is 1*255/2/255 = 0.5.
+	    float newAlpha = ftime * 255 / (timeShow/2f);
 	    Color newColor = Color.white;
 	    newColor.a = newAlpha / 255;
 	    this.GetComponent<GUIText>().color = newColor;

@@ -15,7 +15,8 @@ public class RoomTests
 	{
 		Game game = Game.At("lvl03");
 		Assert.Equal(3, WigoGame.puzLvl);
-		Assert.Contains("TitleText: \"Iron Stand\" (hidden)", game.Run("wait 5.1"));
+		Assert.DoesNotContain("TitleText: \"Iron Stand\" (hidden)", game.Run("wait 4.5"));
+		Assert.Contains("TitleText: \"Iron Stand\" (hidden)", game.Run("wait 0.6"));
 		Assert.True(InsideMusic.Instance.GetComponent<AudioSource>().isPlaying);
 		SoundEffects effects = SoundEffects.Instance;
 		Assert.DoesNotContain("sound insideMusic", game.Run("load lvl04"));
