@@ -30,7 +30,7 @@ public class Lever : MonoBehaviour, IFActioner {
         // The reset runs whenever time passes 0.3, but time only accumulates while turned and
         // turnBack.
         if (timePassed > 0.3) {
-            turnOjb(false);
+            turnObj(false);
             timePassed = 0f;
         }
     }
@@ -62,7 +62,7 @@ public class Lever : MonoBehaviour, IFActioner {
             // Levels 3 and 7 only reset the ball; the exit opens through IronSwitch.
             returnBall();
             // Shown as on but turned is not latched, so the lever can be pulled again.
-            turnOjb(true);
+            turnObj(true);
             return;
         }
         else if (WigoGame.puzLvl == 4)
@@ -89,7 +89,7 @@ public class Lever : MonoBehaviour, IFActioner {
         else if (WigoGame.puzLvl == 7)
         {
             returnBall();
-            turnOjb(true);
+            turnObj(true);
             return;
         }
         else if (WigoGame.puzLvl == 8)
@@ -106,7 +106,7 @@ public class Lever : MonoBehaviour, IFActioner {
             if (checkRings() == false)
             {
                 SoundEffects.Instance.PlayError();
-                turnOjb(true);
+                turnObj(true);
                 return;
             }
         }
@@ -132,7 +132,7 @@ public class Lever : MonoBehaviour, IFActioner {
         turnBack = false;
         turned = true;
 
-        turnOjb(true);
+        turnObj(true);
     }
 
     public void on()
@@ -145,7 +145,7 @@ public class Lever : MonoBehaviour, IFActioner {
         exit.GetComponent<NextLvl>().hide();
     }
 
-    public void turnOjb(bool _turn) {
+    public void turnObj(bool _turn) {
         turned = _turn;
         if (turned)
         {

@@ -13,15 +13,15 @@ public class Turner : MonoBehaviour, IFActioner {
     void Start()
     {
         srend = GetComponent<SpriteRenderer>();
-        turnOjb(false);
+        turnObj(false);
     }
 
     public void wigoAction()
     {
-        turnOjb(!turnedOn);
+        turnObj(!turnedOn);
     }
 
-    void turnOjb(bool _turn)
+    void turnObj(bool _turn)
     {
         turnedOn = _turn;
         if (turnedOn)
