@@ -361,15 +361,15 @@ public class Lever : MonoBehaviour, IFActioner {
             return false;
         }
 
-        bool y = curtains1a.GetComponent<Turner>().turnedOn;
-        bool a = curtains1b.GetComponent<Turner>().turnedOn;
-        bool n = curtains1c.GetComponent<Turner>().turnedOn;
-        bool e = curtains1d.GetComponent<Turner>().turnedOn;
-        bool o = curtains1e.GetComponent<Turner>().turnedOn;
+        bool a = curtains1a.GetComponent<Turner>().turnedOn;
+        bool b = curtains1b.GetComponent<Turner>().turnedOn;
+        bool c = curtains1c.GetComponent<Turner>().turnedOn;
+        bool d = curtains1d.GetComponent<Turner>().turnedOn;
+        bool e = curtains1e.GetComponent<Turner>().turnedOn;
         bool f = curtains1f.GetComponent<Turner>().turnedOn;
 
-        // Only b and e on, other four off; f means curtains1f, e.g. a true, o true, rest false.
-        if (y || !(a && !n) || e || !o || f) {
+        // Only b and e on, other four off.
+        if (a || !(b && !c) || d || !e || f) {
             return false;
         }
 
@@ -400,26 +400,26 @@ public class Lever : MonoBehaviour, IFActioner {
             return false;
         }
 
-        Deck tmAlr = deck1.GetComponent<Deck>();
-        if (tmAlr.result != 1)
+        Deck tmpDeck = deck1.GetComponent<Deck>();
+        if (tmpDeck.result != 1)
         {
             return false;
         }
 
-        tmAlr = deck2.GetComponent<Deck>();
-        if (tmAlr.result != 3)
+        tmpDeck = deck2.GetComponent<Deck>();
+        if (tmpDeck.result != 3)
         {
             return false;
         }
 
-        tmAlr = deck3.GetComponent<Deck>();
-        if (tmAlr.result != 4)
+        tmpDeck = deck3.GetComponent<Deck>();
+        if (tmpDeck.result != 4)
         {
             return false;
         }
 
-        tmAlr = deck4.GetComponent<Deck>();
-        if (tmAlr.result != 2)
+        tmpDeck = deck4.GetComponent<Deck>();
+        if (tmpDeck.result != 2)
         {
             return false;
         }
