@@ -78,7 +78,7 @@ public class TextItems : MonoBehaviour
 	{
 		if(_id <= 0) { return; }
 		char separator = '\n'; //\n
-		string creeper = string.Empty;
+		string page = string.Empty;
 		string str = string.Empty;
 		int ptrStrings = 0;//Pointer for strings
 			
@@ -93,7 +93,7 @@ public class TextItems : MonoBehaviour
 			str = txtArray[i];
 			// The separator dropped by Split is put back here, so every page line ends in a
 			// newline.
-			creeper = creeper + str + separator;
+			page = page + str + separator;
 			ptrStrings++;
 				
 			// Three lines fill a page; the page is stored and the counter restarts. When the line
@@ -102,8 +102,8 @@ public class TextItems : MonoBehaviour
 			if(ptrStrings >= 3)
 			{
 				//Add to list
-				strings.Add(creeper);
-				creeper = string.Empty;
+				strings.Add(page);
+				page = string.Empty;
 				ptrStrings = 0;
 			}
 				
@@ -111,7 +111,7 @@ public class TextItems : MonoBehaviour
 			if(i == (txtArray.Length - 1) && ptrStrings != 0)
 			{
 				// Stores the short last page (one or two lines) that never reached three.
-				strings.Add(creeper);
+				strings.Add(page);
 			}
 		}
 	}

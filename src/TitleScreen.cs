@@ -39,7 +39,7 @@ public class TitleScreen : MonoBehaviour {
 	private float xDefaC1;
 	private float xDefaC2;
 	private float xDefaC3;
-	private float cludMoveX = 0.3f;
+	private float cloudMoveX = 0.3f;
 	
 	private Color c;
 	private int animCnt;
@@ -441,7 +441,7 @@ public class TitleScreen : MonoBehaviour {
 		if(_trans == null) return;
 			
 		// All callers pass false, so direction is -0.3.
-		float direction = cludMoveX;
+		float direction = cloudMoveX;
 		
 		if(!_toRight){
 			direction *= -1;
