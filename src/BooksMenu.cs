@@ -86,9 +86,9 @@ public class BooksMenu : MonoBehaviour
 		
 		//position all the gui elements of this menu
 		float kk,hh,ww;
-		float xx,yy,gap;
+		float xx,yy,bgWidth;
 
-		// Centre the background. Its origin (xo, yo), height (hh) and width (gap) anchor every
+		// Centre the background. Its origin (xo, yo), height (hh) and width (bgWidth) anchor every
 		// other element. Example: an 800x600 background on a 1024x768 screen gets origin (112,
 		// 84).
 		kk = bookBg.pixelInset.height;
@@ -98,7 +98,7 @@ public class BooksMenu : MonoBehaviour
 		bookBg.pixelInset = new Rect(xx,yy,ww,kk);
 		
 		hh = kk;
-		gap = ww;
+		bgWidth = ww;
 		float xo = xx;
 		float yo = yy;
 		
@@ -106,7 +106,7 @@ public class BooksMenu : MonoBehaviour
 		ww = bookBack.pixelInset.width;
 		// Bottom-right corner of the background, inset by 3/16 of the button height on both axes;
 		// pixelInset y counts up from the bottom.
-		xx = xo+gap-ww-kk*3/16;
+		xx = xo+bgWidth-ww-kk*3/16;
 		yy = yo+kk*3/16;
 		bookBack.pixelInset = new Rect(xx,yy,ww,kk);
 		
@@ -133,7 +133,7 @@ public class BooksMenu : MonoBehaviour
 		xx = xo-ww/4;
 		yy =  Screen.height/2-kk*1/2;
 		bookArLeft.pixelInset = new Rect(xx,yy,ww,kk);
-		xx = xo+gap-ww*3/4;
+		xx = xo+bgWidth-ww*3/4;
 		yy =  Screen.height/2-kk*1/2;
 		bookArRight.pixelInset = new Rect(xx,yy,ww,kk);
 		
@@ -146,7 +146,7 @@ public class BooksMenu : MonoBehaviour
 		xx = bookBook.pixelInset.x + bookBook.pixelInset.width*5/4;
 		yy = bookBook.pixelInset.y + bookBook.pixelInset.height/2;
 		bookTitleTxt.pixelOffset = new Vector2(xx,yy);
-		xx = xo+gap-bookBook.pixelInset.width;
+		xx = xo+bgWidth-bookBook.pixelInset.width;
 		bookPagTxt.pixelOffset = new Vector2(xx,yy);
 		
 		xx = xo+bookBook.pixelInset.width*3/4;
@@ -446,7 +446,7 @@ public class BooksMenu : MonoBehaviour
 			return;
 			
 		int tope;
-		int score = 0;
+		int textPos = 0;
 			
 		for(int i=0; i<totBooks; i++)//rows
 		{
@@ -455,8 +455,8 @@ public class BooksMenu : MonoBehaviour
 			{	
 				// Ids are taken in order. Book 1 gets entries 0-6, book 2 gets 7-13, book 3 gets
 				// 14-22, book 4 gets 23-32 and book 5 gets 33-39.
-				textsMat[i,j] = WigoGame.te.Texts[score].id;
-				score++;
+				textsMat[i,j] = WigoGame.te.Texts[textPos].id;
+				textPos++;
 			}
 		}
 		
@@ -491,9 +491,7 @@ public class BooksMenu : MonoBehaviour
 		//get total pages
 		int tope = topes[curBook-1];
 		
-		string tx = string.Empty;
-		tx = "pag "+curText+" / "+tope;
-		bookPagTxt.text = tx;
+		bookPagTxt.text = "pag "+curText+" / "+tope;
 		
 		// viewed is looked up at position textIndex-1, which assumes text ids are 1-based and
 		// equal to position plus one.
