@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Scene1 : MonoBehaviour {
-	public string lvlNamev = string.Empty;
+	public string lvlName = string.Empty;
 	
 	public int currentLvl;
 	
@@ -15,7 +15,7 @@ public class Scene1 : MonoBehaviour {
 		if(currentLvl < 10) strLvl = "0";
 		strLvl += currentLvl;
 		setLvlName ();
-		TitleText.title.showText (5, lvlNamev);
+		TitleText.title.showText (5, lvlName);
 		
 		// insideMusic
 		playMusic();
@@ -27,7 +27,7 @@ public class Scene1 : MonoBehaviour {
 		int varId = -200;
 		varId -= currentLvl;
 		TextItems.txt.setId (varId);
-		lvlNamev = TextItems.txt.text;
+		lvlName = TextItems.txt.text;
 	}
 	
 	private void playMusic(){
