@@ -7,8 +7,7 @@ public class GrassBg : MonoBehaviour {
     void Update () {
         Vector3 vec = transform.position;
         Vector3 wigoPos = WigoController.wigo.transform.position;
-        // Divides the player position by moveFactor for parallax; moveFactor must not be 0 since
-        // integer division would throw.
+        // Divides the player position by moveFactor for parallax.
         vec.x = wigoPos.x / moveFactor;
         vec.y = WigoController.wigo.transform.position.y / moveFactor;
         transform.position = vec;

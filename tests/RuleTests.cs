@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The rules that the jobs rest on: TextItems' pages and languages, BooksMenu's wrapping and
+/// The rules that the game rests on: TextItems' pages and languages, BooksMenu's wrapping and
 /// Utils' sizing.
 /// </summary>
 public class RuleTests
